@@ -1,0 +1,6 @@
+using System;
+
+namespace TangibleFramework
+{
+    public delegate void TagEventHandler(Tag sender, EventArgs e);
+}
