@@ -16,9 +16,7 @@ namespace TangibleFramework
             try
             {
                 XmlSerializer ser = new XmlSerializer(List.GetType());
-                // If Serialize throws, the writer is not closed, so the file can stay locked until
-                // collected.
-                TextWriter WriteFileStream = new StreamWriter(filename);
+                using TextWriter WriteFileStream = new StreamWriter(filename);
                 ser.Serialize(WriteFileStream, List);
                 WriteFileStream.Close();
                 return true;
@@ -38,7 +36,7 @@ namespace TangibleFramework
                 // The serializer type comes from the list passed in, so List must not be null even
                 // though it is replaced on success.
                 XmlSerializer ser = new XmlSerializer(List.GetType());
-                TextReader WriteFileStream = new StreamReader(filename);
+                using TextReader WriteFileStream = new StreamReader(filename);
                 List = (List<string>)ser.Deserialize(WriteFileStream);
                 WriteFileStream.Close();
                 return true;

@@ -107,11 +107,9 @@ namespace TangibleFramework
                 {
                     int rssi = Convert.ToInt32(point[2]) - 48;
 
-                    // Unlike UpdateBuffer, the filter always applies here and the stored point
-                    // carries no signal value.
-                    if(TableServer.Minimum_Rssi_Value <= rssi)
+                    if(!TableServer.RSSIFilter || TableServer.Minimum_Rssi_Value <= rssi)
                     {
-                        SlabTagBuffer.Add(new Tag(id, new Point(x, y)));
+                        SlabTagBuffer.Add(new Tag(id, new Point(x, y, rssi)));
                     }
                     
                 }
