@@ -10,7 +10,7 @@ namespace TangibleFramework
     {
         public List<Tag> SlabTagBuffer;
 
-        private float GetIndexOf(string rfid)
+        private int GetIndexOf(string rfid)
         {
             for (int i = 0; i < SlabTagBuffer.Count; i++)
             {
@@ -37,11 +37,11 @@ namespace TangibleFramework
         /// </summary>
         public void UpdateBuffer(String FrameValue)
         {
-            string[] iFrameValue = (FrameValue).Split('_');
+            string[] values = FrameValue.Split('_');
             List<string> ListOfStrings = new List<string>();
-            for (int oFrameValue = 0; oFrameValue < (iFrameValue.Length - 1); oFrameValue++)
+            for (int i = 0; i < values.Length - 1; i++)
             {
-                String[] temp = iFrameValue[oFrameValue].Split('.');
+                String[] temp = values[i].Split('.');
                 String id = temp[0];
                 String point = temp[1];
 
@@ -73,7 +73,7 @@ namespace TangibleFramework
                 else
                 {
                     if (GetIndexOf(id) >= 0)
-                        SlabTagBuffer[(int)GetIndexOf(id)].Position.Value = new TangibleFramework.Point(x, y);
+                        SlabTagBuffer[GetIndexOf(id)].Position.Value = new Point(x, y);
                     else
                         SlabTagBuffer.Add(new Tag(id, new Point(x, y)));
                 }
@@ -81,10 +81,10 @@ namespace TangibleFramework
 
             // Runs backwards so RemoveAt does not shift entries still to be checked; drops tags
             // absent from this frame.
-            for (int oFrameValue = SlabTagBuffer.Count - 1; oFrameValue >= 0; oFrameValue--)
+            for (int i = SlabTagBuffer.Count - 1; i >= 0; i--)
             {
-                if (!ListOfStrings.Contains(SlabTagBuffer[oFrameValue].ID))
-                    SlabTagBuffer.RemoveAt((int)oFrameValue);
+                if (!ListOfStrings.Contains(SlabTagBuffer[i].ID))
+                    SlabTagBuffer.RemoveAt(i);
             }
 
         }
