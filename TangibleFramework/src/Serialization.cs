@@ -36,9 +36,9 @@ namespace TangibleFramework
                 // The serializer type comes from the list passed in, so List must not be null even
                 // though it is replaced on success.
                 XmlSerializer ser = new XmlSerializer(List.GetType());
-                using TextReader WriteFileStream = new StreamReader(filename);
-                List = (List<string>)ser.Deserialize(WriteFileStream);
-                WriteFileStream.Close();
+                using TextReader ReadFileStream = new StreamReader(filename);
+                List = (List<string>)ser.Deserialize(ReadFileStream);
+                ReadFileStream.Close();
                 return true;
             }
             catch (Exception e)
